@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class InvectorJoystick : MonoBehaviour {
+
+	public bool stopMovement;
+}
