@@ -647,9 +647,9 @@ public class Gameplay_Script_Handler : MonoBehaviour {
 	{
 		if(thirdPersonControl != null)
 		{
-			thirdPersonControl.transform.GetChild(1).GetChild(2).GetComponent<InvectorJoystick>().stopMovement = true;
+			thirdPersonControl.transform.GetChild(1).GetChild(2).GetComponent<InvectorJoystick>().stopMovement = false;
 		}
-		gp_3.SetActive(false);
+		gp_3.SetActive(true);
 	}
 
 	public void loadCarControls()
