@@ -140,21 +140,23 @@ public class GameplayScene {
 
 	GameObject Make(string name, GameObject parent, bool active)
 	{
+		return Add(name, parent, active, objects);
+	}
+
+	GameObject Part(string name, GameObject parent)
+	{
+		return Add(name, parent, true, parts);
+	}
+
+	static GameObject Add(string name, GameObject parent, bool active, List<GameObject> into)
+	{
 		GameObject made = new GameObject(parent == null ? name : parent.name + "/" + name);
 		made.SetActive(active);
 		if (parent != null)
 		{
 			made.transform.SetParent(parent.transform);
 		}
-		objects.Add(made);
-		return made;
-	}
-
-	GameObject Part(string name, GameObject parent)
-	{
-		GameObject made = Make(name, parent, true);
-		objects.Remove(made);
-		parts.Add(made);
+		into.Add(made);
 		return made;
 	}
 }
