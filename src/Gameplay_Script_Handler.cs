@@ -26,6 +26,7 @@ public class Gameplay_Script_Handler : MonoBehaviour {
 
 	[Header("### Level Paused Dialoug ###")]
 	public GameObject pause_dailoug;
+	IEnumerator pauseTimeScaler;
 
 	[Header("### Level Failed Dialoug ###")]
 	public GameObject level_fail;
@@ -800,10 +801,6 @@ public class Gameplay_Script_Handler : MonoBehaviour {
 			StartCoroutine(Tutorial());
 		}
 		
-		if (SoundManager_Script._instance != null)
-		{
-			SoundManager_Script._instance.buttonClickSound();
-		}
 		StartCoroutine(disable_game_play_buttons_on_start(2f));
 	}
 
@@ -814,11 +811,6 @@ public class Gameplay_Script_Handler : MonoBehaviour {
 			SoundManager_Script._instance.buttonClickSound();
 		}
 		secObjective_dailoug.SetActive(false);
-
-		if (SoundManager_Script._instance != null)
-		{
-			SoundManager_Script._instance.buttonClickSound();
-		}
 
 		if (selectedLevel_Prefs == 2 && fireFighterClothes.activeSelf == true)
 		{
@@ -888,7 +880,8 @@ public class Gameplay_Script_Handler : MonoBehaviour {
 		{
 			hide_all_game_play_buttons();
 		}
-		StartCoroutine(delayedTimeScaler_Pause());
+		pauseTimeScaler = delayedTimeScaler_Pause();
+		StartCoroutine(pauseTimeScaler);
 		pause_dailoug.SetActive(true);
 	}
 
@@ -912,6 +905,7 @@ public class Gameplay_Script_Handler : MonoBehaviour {
 		{
 			show_all_game_play_buttons();
 		}
+		StopCoroutine(pauseTimeScaler);
 		Time.timeScale = 1f;
 		pause_dailoug.SetActive(false);
 	}

@@ -472,6 +472,12 @@ public class GameplayTests : IDisposable {
 		Assert.True(gsh.gp_1.activeSelf);
 		Assert.True(SoundManager_Script._instance.musicSource.isPlaying);
 		Assert.Equal(1f, Time.timeScale);
+
+		gsh.pause_game_play();
+		Wait(0.2f);
+		gsh.resume_game_play();
+		Wait(0.5f);
+		Assert.Equal(1f, Time.timeScale);
 	}
 
 	[Fact]
