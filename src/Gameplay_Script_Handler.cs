@@ -970,28 +970,28 @@ public class Gameplay_Script_Handler : MonoBehaviour {
 	public IEnumerator Tutorial()
 	{
 		Tutorialjoystick.SetActive(true);
-		Tutorialjoystick.gameObject.transform.GetChild(0).GetChild(0).gameObject.SetActive(true);
+		Tutorialjoystick.transform.GetChild(0).GetChild(0).gameObject.SetActive(true);
 		yield return new WaitForSeconds(2f);
-		Tutorialjoystick.gameObject.transform.GetChild(0).GetChild(0).gameObject.SetActive(false);
-		Tutorialjoystick.gameObject.transform.GetChild(0).GetChild(1).gameObject.SetActive(true);
+		Tutorialjoystick.transform.GetChild(0).GetChild(0).gameObject.SetActive(false);
+		Tutorialjoystick.transform.GetChild(0).GetChild(1).gameObject.SetActive(true);
 		yield return new WaitForSeconds(2f);
-		Tutorialjoystick.gameObject.transform.GetChild(0).GetChild(1).gameObject.SetActive(false);
-		Tutorialjoystick.gameObject.transform.GetChild(0).GetChild(2).gameObject.SetActive(true);
+		Tutorialjoystick.transform.GetChild(0).GetChild(1).gameObject.SetActive(false);
+		Tutorialjoystick.transform.GetChild(0).GetChild(2).gameObject.SetActive(true);
 		yield return new WaitForSeconds(2f);
-		Tutorialjoystick.gameObject.transform.GetChild(0).GetChild(2).gameObject.SetActive(false);
-		Tutorialjoystick.gameObject.transform.GetChild(0).GetChild(3).gameObject.SetActive(true);
+		Tutorialjoystick.transform.GetChild(0).GetChild(2).gameObject.SetActive(false);
+		Tutorialjoystick.transform.GetChild(0).GetChild(3).gameObject.SetActive(true);
 		yield return new WaitForSeconds(2f);
-		Tutorialjoystick.gameObject.transform.GetChild(0).GetChild(3).gameObject.SetActive(false);
+		Tutorialjoystick.transform.GetChild(0).GetChild(3).gameObject.SetActive(false);
 		Tutorialjoystick.SetActive(false);
 
 		TutorialCamera.SetActive(true);
-		TutorialCamera.gameObject.transform.GetChild(0).GetChild(0).gameObject.SetActive(true);
+		TutorialCamera.transform.GetChild(0).GetChild(0).gameObject.SetActive(true);
 		yield return new WaitForSeconds(2f);
-		TutorialCamera.gameObject.transform.GetChild(0).GetChild(0).gameObject.SetActive(false);
-		TutorialCamera.gameObject.transform.GetChild(0).GetChild(1).gameObject.SetActive(true);
+		TutorialCamera.transform.GetChild(0).GetChild(0).gameObject.SetActive(false);
+		TutorialCamera.transform.GetChild(0).GetChild(1).gameObject.SetActive(true);
 		yield return new WaitForSeconds(2f);
-		TutorialCamera.gameObject.transform.GetChild(0).GetChild(1).gameObject.SetActive(false);
-		TutorialCamera.gameObject.transform.GetChild(0).gameObject.SetActive(false);
+		TutorialCamera.transform.GetChild(0).GetChild(1).gameObject.SetActive(false);
+		TutorialCamera.transform.GetChild(0).gameObject.SetActive(false);
 		yield return new WaitForSeconds(2f);
 		TutorialCamera.SetActive(false);
 	}

@@ -62,11 +62,6 @@ namespace UnityEngine
 			components.Add(transform);
 		}
 
-		public GameObject gameObject
-		{
-			get { return this; }
-		}
-
 		public bool activeSelf
 		{
 			get { return active; }
