@@ -33,7 +33,7 @@ public class Gameplay_Script_Handler : MonoBehaviour {
 
 	[Header("### Level Complete Dialoug ###")]
 	public GameObject level_complete;
-	public bool BillaTheCoRoutiner;
+	public bool cutsceneSkipped;
 
 	[Header("### Total Levels in Scene ###")]
 	[Header("-- No need to assign levels here automatically assigned on runtime --")]
@@ -562,7 +562,7 @@ public class Gameplay_Script_Handler : MonoBehaviour {
 		if (selectedLevel_Prefs == 1)
 		{
 			StopCoroutine(CutsceneLev1());
-			BillaTheCoRoutiner = true;
+			cutsceneSkipped = true;
 			Cutscene1.SetActive(false);
 			thirdPersonControl.transform.GetChild(1).GetChild(1).GetComponent<Image>().enabled = true;
 			thirdPersonControl.transform.GetChild(1).GetChild(2).GetComponent<Image>().enabled = true;
@@ -574,7 +574,7 @@ public class Gameplay_Script_Handler : MonoBehaviour {
 		else if (selectedLevel_Prefs == 2)
 		{
 			StopCoroutine(CutsceneLev2());
-			BillaTheCoRoutiner = true;
+			cutsceneSkipped = true;
 			Cutscene2.SetActive(false);
 			thirdPersonControl.transform.GetChild(1).GetChild(1).GetComponent<Image>().enabled = true;
 			thirdPersonControl.transform.GetChild(1).GetChild(2).GetComponent<Image>().enabled = true;
@@ -1006,7 +1006,7 @@ public class Gameplay_Script_Handler : MonoBehaviour {
 		thirdPersonControl.transform.GetChild(1).GetChild(2).GetComponent<Image>().enabled = false;
 		Cutscene1.SetActive(true);
 		yield return new WaitForSeconds(25f);
-		if(BillaTheCoRoutiner == true)
+		if(cutsceneSkipped == true)
 		{
 			yield return null;
 		}
@@ -1030,7 +1030,7 @@ public class Gameplay_Script_Handler : MonoBehaviour {
 		thirdPersonControl.transform.GetChild(1).GetChild(2).GetComponent<Image>().enabled = false;
 		Cutscene2.SetActive(true);
 		yield return new WaitForSeconds(18f);
-		if(BillaTheCoRoutiner == true)
+		if(cutsceneSkipped == true)
 		{
 			yield return null;
 		}
