@@ -772,20 +772,20 @@ public class Gameplay_Script_Handler : MonoBehaviour {
 		gp_3.SetActive(true);
 	}
 
-	void objective_text(string temp)
+	void objective_text(string text)
 	{
-		objective_dailoug.transform.GetChild(1).GetChild(0).GetComponent<Text>().text = temp;
+		objective_dailoug.transform.GetChild(1).GetChild(0).GetComponent<Text>().text = text;
 	}
 	
-	void objective_textSec(int temp)
+	void objective_textSec(int secObjectiveIndex)
 	{
-		secObjective_dailoug.transform.GetChild(1).GetChild(0).GetComponent<Text>().text = secObjective[temp];
+		secObjective_dailoug.transform.GetChild(1).GetChild(0).GetComponent<Text>().text = secObjective[secObjectiveIndex];
 	}
 
-	public void openSecondaryObjective(int temp)
+	public void openSecondaryObjective(int secObjectiveIndex)
 	{
 		secObjective_dailoug.SetActive(true);
-		objective_textSec(temp);
+		objective_textSec(secObjectiveIndex);
 	}
 
 	public void Ok_dailoug_pressed()
