@@ -462,11 +462,3 @@ namespace UnityEngine.SceneManagement
 		}
 	}
 }
-
-namespace UnityEngine.Events
-{
-}
-
-namespace UnityEngine.Advertisements
-{
-}
